@@ -38,9 +38,13 @@ public class LmRegService : ILmRegService
             message = ex.Message;
         }
 
-        res.Flag = ret != null ? FLAGOK : FLAGFAIL;
-        if (ret == null)
+        if (ret != null)
         {
+            res.Flag = FLAGOK;
+        }
+        else
+        {
+            res.Flag = FLAGFAIL;
             res.Tag = RES_TAG_BADJSON;
             res.Message = message;
         }
