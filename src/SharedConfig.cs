@@ -309,10 +309,9 @@ public static class SharedConfig
         {
             string fp = value;
             int nl = fp.Length;
-            // Needs at least four characters, or Substring throws. For "abcdefgh" the result is
-            // "abcd...efgh". Strings of four to seven characters repeat the overlapping
-            // characters.
-            return fp.Substring(0, 4) + "..." + fp.Substring(nl - 4, 4);
+            // For "abcdefgh" the result is "abcd...efgh". Strings of up to seven characters
+            // repeat the overlapping characters: "ab" gives "ab...ab".
+            return fp.Substring(0, Math.Min(4, nl)) + "..." + fp.Substring(Math.Max(0, nl - 4));
         }
 
         return value;

@@ -36,6 +36,7 @@ public class SharedConfigTests
         Assert.Equal("abc", "abc".Truncate(3));
         Assert.Null(((string)null).Truncate(3));
         Assert.Equal("abcd...efgh", GetStartAndEndString("abcdefgh"));
+        Assert.Equal("ab...ab", GetStartAndEndString("ab"));
         Assert.Null(GetStartAndEndString(null));
     }
 
