@@ -1,14 +1,8 @@
-using System.ComponentModel.DataAnnotations;
-using System.Security.Cryptography;
-using System.Text.Json.Serialization;
-using System.Threading.Channels;
-using static Zallerio.Shared.SharedConfig;
-
 namespace Zallerio.Shared;
 
 public static class SharedConfig
 {
-    #region Settings for development vs staging vs live buildt
+    #region Settings for development vs staging vs live build
 
     public const string BUILD_DEV = "DEV";
     public const string BUILD_STG = "STG";
