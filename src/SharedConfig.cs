@@ -301,11 +301,10 @@ public static class SharedConfig
     {
         if (value != null)
         {
-            string fp = value;
-            int nl = fp.Length;
+            int length = value.Length;
             // For "abcdefgh" the result is "abcd...efgh". Strings of up to seven characters
             // repeat the overlapping characters: "ab" gives "ab...ab".
-            return fp.Substring(0, Math.Min(4, nl)) + "..." + fp.Substring(Math.Max(0, nl - 4));
+            return value.Substring(0, Math.Min(4, length)) + "..." + value.Substring(Math.Max(0, length - 4));
         }
 
         return value;
