@@ -185,7 +185,7 @@ public static class SharedConfig
     /// <summary>
     /// Uses the same code as REGTYPE_LIVE.
     /// </summary>
-    public const string REG_JUMPCODEREC_REGTYPETOAPPLY_DEFAULT = "L";
+    public const string REG_JUMPCODEREC_REGTYPETOAPPLY_DEFAULT = REGTYPE_LIVE;
     public const int REG_JUMPCODEREC_CODEVALIDDAYSFROMNEWCODE_DEFAULT = 45;
 
     public const string TAG_STOP = "TAG_STOP";
@@ -195,7 +195,7 @@ public static class SharedConfig
     /// <summary>
     /// The default check interval equals REG_CHECK_INTERVAL_D.
     /// </summary>
-    public const string REG_CHECK_INTERVAL_DEFAULT = "D";
+    public const string REG_CHECK_INTERVAL_DEFAULT = REG_CHECK_INTERVAL_D;
     public const string REG_CHECK_INTERVAL_D = "D";
     public const string REG_CHECK_INTERVAL_M = "M";
     public const string REG_CHECK_INTERVAL_A = "A";
@@ -204,7 +204,7 @@ public static class SharedConfig
     /// <summary>
     /// The default edition must stay equal to one of the edition codes below.
     /// </summary>
-    public const string REG_EDITION_DEFAULT = "P";
+    public const string REG_EDITION_DEFAULT = REG_EDITION_PREMIUM;
     public const string REG_EDITION_PREMIUM = "P";
     public const string REG_EDITION_STANDARD = "S";
 
